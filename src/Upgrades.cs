@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Upgrades : MonoBehaviour
+{
+    private int HeartCounter = 4;
+   
+    void Start()
+    {
+       
+    }
+    
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Upgrades the player's health stat
+    /// </summary>
+    public void UpHealth()
+    {
+		// Each purchase costs 4 hearts more than the last (4, 8, 12) and adds 100 health.
+		if (SaveLoad.SL.Heart >= HeartCounter)
+		{
+			SaveLoad.SL.AHealth += 100;
+			SaveLoad.SL.Heart = (SaveLoad.SL.Heart - HeartCounter);
+            SaveLoad.SL.Save();
+            HeartCounter += 4;
+		}
+			
+	}
+
+
+}
