@@ -11,7 +11,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test gets the start's scene anew, its own save folder and a seeded Random.</summary>
-public abstract class SceneTest
+public abstract class SceneTest : IDisposable
 {
     protected SceneTest()
     {
@@ -21,6 +21,8 @@ public abstract class SceneTest
         Advertisement.outcome = ShowResult.Finished;
         Scene.Build();
     }
+
+    public void Dispose() => Directory.Delete(Application.persistentDataPath, true);
 
     protected static void Wait(float seconds)
     {
