@@ -32,7 +32,7 @@ static void Run(string[] a)
     switch (a[0])
     {
         case "wait":
-            for (int i = (int)Math.Round(float.Parse(a[1]) * 60); i > 0; i--) { Host.Frame(1 / 60f); }
+            Scene.Wait(float.Parse(a[1]));
             break;
         case "set":
             Scene.Set(Part(a[1], a[2]), a[3], a[4]);
@@ -70,8 +70,7 @@ static void Run(string[] a)
     }
 }
 
-// Any object of the scene by name, prefabs and inactive objects included.
-static GameObject Obj(string name) => Host.objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException(name + " not found");
+static GameObject Obj(string name) => Scene.Obj(name) ?? throw new ArgumentException(name + " not found");
 
 static object Part(string obj, string component) => component == "GameObject" ? Obj(obj)
     : Obj(obj).GetComponents().FirstOrDefault(c => c.GetType().Name == component) ?? throw new ArgumentException(obj + " has no " + component);

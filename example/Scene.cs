@@ -155,6 +155,15 @@ public static class Scene
         throw new KeyNotFoundException(target.GetType().Name + " has no " + name);
     }
 
+    /// <summary>Steps frames at 60 a second for that many seconds.</summary>
+    public static void Wait(float seconds)
+    {
+        for (int i = (int)System.Math.Round(seconds * 60); i > 0; i--) { Host.Frame(1 / 60f); }
+    }
+
+    /// <summary>Any object of the scene by name, prefabs and inactive objects included; null when none.</summary>
+    public static GameObject Obj(string name) => Host.objects.Find(o => o.name == name);
+
     /// <summary>A collider with that tag touches the target's trigger (enters it, or stays).</summary>
     public static void Touch(GameObject target, string tag, bool stay = false)
     {

@@ -1,3 +1,4 @@
+global using static Scene;
 using System;
 using System.IO;
 using System.Linq;
@@ -23,13 +24,6 @@ public abstract class SceneTest : IDisposable
     }
 
     public void Dispose() => Directory.Delete(Application.persistentDataPath, true);
-
-    protected static void Wait(float seconds)
-    {
-        for (int i = (int)Math.Round(seconds * 60); i > 0; i--) { Host.Frame(1 / 60f); }
-    }
-
-    protected static GameObject Obj(string name) => Host.objects.FirstOrDefault(o => o.name == name);
 
     protected static int Count(string name) => Host.objects.Count(o => o.name == name);
 
