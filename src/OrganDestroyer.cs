@@ -57,7 +57,7 @@ public class OrganDestroyer : MonoBehaviour
     {
         transform.RotateAround(transform.position, Vector3.forward, 10);
 
-        if(Human_Manager.manager.AlienAlive == true)
+        if(Human_Manager.manager.AlienAlive == true && Alien != null)
         {
             // Homes at 15 units per second only while the alien lives; touching it destroys the
             // organ.

@@ -7,7 +7,9 @@ public class Upgrades : MonoBehaviour
    
     void Start()
     {
-       
+        // The cost isn't saved, but each purchase here saves 100 health that no OrganValues level
+        // (HSlider) accounts for, so the saved health gives the next cost.
+        HeartCounter = 4 + 4 * (int)(SaveLoad.SL.AHealth / 100 - SaveLoad.SL.HSlider);
     }
     
     void Update()

@@ -92,6 +92,12 @@ public class UpgradeTests : SceneTest
         for (int i = 0; i < 4; i++) { Click("UpgradesButton"); }
         Assert.Equal(6, SL.Heart);
         Assert.Equal(300, SL.AHealth);
+        Host.Clear();
+        Scene.Build(); // the next run keeps the cost at 16
+        SL.Heart = 16;
+        Wait(0.05f);
+        Click("UpgradesButton");
+        Assert.Equal(0, SL.Heart);
     }
 
     [Fact]

@@ -25,10 +25,10 @@ namespace UnityStandardAssets.CrossPlatformInput
         private Vector2 RightStickInput;
 
         private Transform RightIK;
-        private Vector2 RightIKStartPos;
+        private Vector3 RightIKStartPos;
 
         private Transform LeftIK;
-        private Vector2 LeftIKStartPos;
+        private Vector3 LeftIKStartPos;
 
         bool PointerDown;
 
@@ -144,8 +144,8 @@ namespace UnityStandardAssets.CrossPlatformInput
             transform.position = Vector3.ClampMagnitude(new Vector3(newPos.x, newPos.y, newPos.z), MovementRange) + m_StartPos;
             // The pistol bones follow the Horizontal_2 and Vertical_2 axes read in FixedUpdate,
             // not this stick, and move only while this stick is dragged.
-            RightIK.transform.localPosition = Vector2.ClampMagnitude(RightStickInput, 1f) + RightIKStartPos;
-            LeftIK.transform.localPosition = Vector2.ClampMagnitude(RightStickInput, 1f) + LeftIKStartPos;
+            RightIK.transform.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + RightIKStartPos;
+            LeftIK.transform.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + LeftIKStartPos;
             UpdateVirtualAxes(transform.position);
         }
 
