@@ -18,8 +18,8 @@ public class MotherShipHealth : MonoBehaviour
     [SerializeField]ParticleSystem Smoke; // Particle system that spawns once the motherships health depletes.
     [SerializeField]AudioClip[] DeathAudio;
 
-    GameObject SADS;
-    AudioSource ADS;
+    GameObject ShuttleDeathAudio;
+    AudioSource DeathAudioSource;
 
     CameraShake camShake; // Camera shake variable.
     public float camShakeAmount = 0.1f; // The amount of camera shake when destroyed.
@@ -38,8 +38,8 @@ public class MotherShipHealth : MonoBehaviour
 
         // Find only sees active objects and returns null otherwise, so the next line needs this
         // object present and active in the scene.
-        SADS = GameObject.Find("ShuttleDeathAudioSource");
-        ADS = SADS.GetComponent<AudioSource>();
+        ShuttleDeathAudio = GameObject.Find("ShuttleDeathAudioSource");
+        DeathAudioSource = ShuttleDeathAudio.GetComponent<AudioSource>();
         camShake = instance.GetComponent<CameraShake>(); // Get the main camera's camera shake script.
 
         Health.value = Health.maxValue; // Set the mothership's health bar to their maximum health.
@@ -74,37 +74,37 @@ public class MotherShipHealth : MonoBehaviour
 
             // The int overload excludes 4 and picks 0 to 3, so DeathAudio needs at least four
             // clips. Clips 0 and 1 play at pitch 1 or 1.3, clip 2 at 1 or 1.5, clip 3 always at 1.
-            ADS.clip = DeathAudio[Random.Range(0,4)];
-            if(ADS.clip == DeathAudio[0] || ADS.clip == DeathAudio[1])
+            DeathAudioSource.clip = DeathAudio[Random.Range(0,4)];
+            if(DeathAudioSource.clip == DeathAudio[0] || DeathAudioSource.clip == DeathAudio[1])
             {
                 if (Random.value > 0.5f)
                 {
-                    ADS.pitch = 1.3f;
+                    DeathAudioSource.pitch = 1.3f;
                 }
                 else
                 {
-                    ADS.pitch = 1f;
+                    DeathAudioSource.pitch = 1f;
                 }
             }
 
-            else if(ADS.clip == DeathAudio[2])
+            else if(DeathAudioSource.clip == DeathAudio[2])
             {
                 if (Random.value > 0.5f)
                 {
-                    ADS.pitch = 1.5f;
+                    DeathAudioSource.pitch = 1.5f;
                 }
                 else
                 {
-                    ADS.pitch = 1f;
+                    DeathAudioSource.pitch = 1f;
                 }
             }
 
-            else if(ADS.clip == DeathAudio[3])
+            else if(DeathAudioSource.clip == DeathAudio[3])
             {
-                ADS.pitch = 1f;
+                DeathAudioSource.pitch = 1f;
             }
 
-            ADS.Play();
+            DeathAudioSource.Play();
 
             Instantiate(Explosion, gameObject.transform.position, gameObject.transform.rotation); // Instantiate explosion
             Instantiate(Smoke, gameObject.transform.position, gameObject.transform.rotation); // Instantiate smoke
