@@ -53,11 +53,11 @@ namespace UnityStandardAssets.CrossPlatformInput
             instance = Human_Manager.manager;
             m_StartPos = transform.position;
 
-            RightIK = GameObject.Find("RightPistolBone").GetComponent<Transform>();
-            RightIKStartPos = RightIK.transform.localPosition;
+            RightIK = GameObject.Find("RightPistolBone").transform;
+            RightIKStartPos = RightIK.localPosition;
 
-            LeftIK = GameObject.Find("LeftPistolBone").GetComponent<Transform>();
-            LeftIKStartPos = LeftIK.transform.localPosition;
+            LeftIK = GameObject.Find("LeftPistolBone").transform;
+            LeftIKStartPos = LeftIK.localPosition;
         }
 
         void FixedUpdate()
@@ -141,11 +141,11 @@ namespace UnityStandardAssets.CrossPlatformInput
             }
 
             // Clamping the combined offset keeps the length of the axis vector at most 1.
-            transform.position = Vector3.ClampMagnitude(new Vector3(newPos.x, newPos.y, newPos.z), MovementRange) + m_StartPos;
+            transform.position = Vector3.ClampMagnitude(newPos, MovementRange) + m_StartPos;
             // The pistol bones follow the Horizontal_2 and Vertical_2 axes read in FixedUpdate,
             // not this stick, and move only while this stick is dragged.
-            RightIK.transform.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + RightIKStartPos;
-            LeftIK.transform.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + LeftIKStartPos;
+            RightIK.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + RightIKStartPos;
+            LeftIK.localPosition = (Vector3)Vector2.ClampMagnitude(RightStickInput, 1f) + LeftIKStartPos;
             UpdateVirtualAxes(transform.position);
         }
 
@@ -153,8 +153,8 @@ namespace UnityStandardAssets.CrossPlatformInput
         public void OnPointerUp(PointerEventData data)
         {
             transform.position = m_StartPos;
-            RightIK.transform.localPosition = RightIKStartPos;
-            LeftIK.transform.localPosition = LeftIKStartPos;
+            RightIK.localPosition = RightIKStartPos;
+            LeftIK.localPosition = LeftIKStartPos;
             PointerDown = false;
             UpdateVirtualAxes(m_StartPos);
         }
