@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
-/// <summary>Jobs 10 to 13: the shield, closing panels, the rewarded ad, the joysticks.</summary>
+/// <summary>The shield, closing panels, the rewarded ad, the joysticks.</summary>
 public class ControlTests : SceneTest
 {
     static SaveLoad SL => SaveLoad.SL;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5 to 9: damage, death, the mothership's fire, dropped organs, bombs.</summary>
+/// <summary>Damage, death, the mothership's fire, dropped organs, bombs.</summary>
 public class FightTests : SceneTest
 {
     static void Kill()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the upgrade screen, buying upgrades, the simple health upgrade, the save.</summary>
+/// <summary>The upgrade screen, buying upgrades, the simple health upgrade, the save.</summary>
 public class UpgradeTests : SceneTest
 {
     static SaveLoad SL => SaveLoad.SL;
